@@ -46,14 +46,14 @@ namespace TierTypeTallier
 		/// <param name="dgv">DataGridView to put the results in.</param>
 		public static void AddShortestExtension(List<FileTypeResult> list, DataGridView dgv)
 		{
-			// Starts from the first entry, so an empty list throws; if that first extension is
-			// empty, nothing non-empty is shorter and the empty one is shown.
-			string ext = list[0].Extension;
+			// Starting empty means the first non-empty extension is taken, then any shorter one;
+			// if no entry has an extension, the empty one is shown.
+			string ext = string.Empty;
 			foreach(FileTypeResult entry in list)
 			{
 				if(!string.IsNullOrEmpty(entry.Extension))
 				{
-					if(entry.Extension.Length < ext.Length)
+					if(ext.Length == 0 || entry.Extension.Length < ext.Length)
 					{
 						ext = entry.Extension;
 					}
@@ -69,12 +69,12 @@ namespace TierTypeTallier
 		/// <param name="dgv">DataGridView to put the results in.</param>
 		public static void AddHighestQuantity(List<FileTypeResult> list, DataGridView dgv)
 		{
-			// A new result has a tally of one, so an entry must exceed one to replace it; if none
-			// does, the stub's name and tally are shown.
+			// Using >= against the stub's tally of one, as the sort does, means the last entry with
+			// the highest tally is taken, so the stub never stays.
 			FileTypeResult sample = new FileTypeResult("stub");
 			foreach(FileTypeResult entry in list)
 			{
-				if(entry.Tally > sample.Tally)
+				if(entry.Tally >= sample.Tally)
 				{
 					sample = entry;
 				}
@@ -118,12 +118,12 @@ namespace TierTypeTallier
 				// this is the one we are after, so check it against our list.
 				for(int i = 0; i < compressedFileExtensionTypes.Length; ++i)
 				{
-					// Counts matching extensions in the list, not the files behind them; the match
-					// is exact and case-sensitive against the space-separated resource.
+					// Adds the files behind each matching extension; the match is exact and
+					// case-sensitive against the space-separated resource.
 					if(entry.Extension == compressedFileExtensionTypes[i])
 					{
-						// found one, so incremement and exit inner loop
-						++count;
+						// found one, so add its files and exit inner loop
+						count += entry.Tally;
 						break;
 					}
 				}

@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace TierTypeTallier
+{
+	/// <summary>
+	/// The start of the program.
+	/// </summary>
+	static class Program
+	{
+		/// <summary>
+		/// Runs the main window.
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.Run(new MainForm());
+		}
+	}
+}
