@@ -143,12 +143,12 @@ namespace TierTypeTallier
 			List<FileTypeResult> ftrList = new List<FileTypeResult>(list);
 
 			// remove all 0 tallys off the actual results
-			for(int i = 1; i < ftrList.Count; ++i)
+			for(int i = 0; i < ftrList.Count; ++i)
 			{
 				if(ftrList[i].Tally == 0)
 				{
 					sortedList.Add(ftrList[i]);
-					ftrList.RemoveAt(i);
+					ftrList.RemoveAt(i--);
 				}
 			}
 
@@ -160,7 +160,7 @@ namespace TierTypeTallier
 				for(int i = 0; i < ftrList.Count; ++i)
 				{
 					// Using >= against the stub's tally of one means the last entry with the
-					// highest tally is taken; anything at zero left here goes to the end.
+					// highest tally is taken; no zero tally is left here, so the stub never stays.
 					if(ftrList[i].Tally >= current.Tally)
 					{
 						current = ftrList[i];

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,7 +33,8 @@ namespace TierTypeTallier.Tests
 		}
 		/// <summary>
 		/// The sort puts the highest tally first and of equal tallies the later one first;
-		/// the median is the sorted entry at (Count - 1) / 2.
+		/// the median is the sorted entry at (Count - 1) / 2; zero tallies, first and side by
+		/// side, are all moved out first and the sort ends.
 		/// </summary>
 		[Fact]
 		public void SortAndMedian()
@@ -43,6 +45,10 @@ namespace TierTypeTallier.Tests
 			ResultAnalysis.AddMedianQuantity(list, grid);
 			Assert.Equal("Median Quantity", grid.Rows[0].Cells[0].Value);
 			Assert.Equal("2 (.c)", grid.Rows[0].Cells[1].Value);
+			List<FileTypeResult> zeros = new List<FileTypeResult> { Result(".z", 0), Result(".y", 0), Result(".b", 3) };
+			Task<List<FileTypeResult>> sort = Task.Run(() => ResultAnalysis.SortFileTypeListByTally(zeros));
+			Assert.True(sort.Wait(5000));
+			Assert.Equal(new[] { ".z", ".y", ".b" }, sort.Result.Select(entry => entry.Extension));
 		}
 		/// <summary>
 		/// Highest quantity names an extension when all tallies are one, the shortest extension
