@@ -282,7 +282,7 @@ namespace TierTypeTallier
 			{
 				// The tally's share of all processed files, e.g. 3 of 8 gives 37.5; zero files
 				// processed throws DivideByZeroException.
-				percent = (decimal)entry.Tally / (decimal)filesProcessed * 100;
+				percent = (decimal)entry.Tally / filesProcessed * 100;
 				// round it
 				percent = Math.Round(percent, 4);
 				if(entry.Extension != string.Empty)
