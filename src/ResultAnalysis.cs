@@ -71,15 +71,15 @@ namespace TierTypeTallier
 		{
 			// Using >= against the stub's tally of one, as the sort does, means the last entry with
 			// the highest tally is taken, so the stub never stays.
-			FileTypeResult sample = new FileTypeResult("stub");
+			FileTypeResult highest = new FileTypeResult("stub");
 			foreach(FileTypeResult entry in list)
 			{
-				if(entry.Tally >= sample.Tally)
+				if(entry.Tally >= highest.Tally)
 				{
-					sample = entry;
+					highest = entry;
 				}
 			}
-			string result = String.Format("{0} ({1})", sample.Extension, sample.Tally);
+			string result = String.Format("{0} ({1})", highest.Extension, highest.Tally);
 			dgv.Rows.Add("Highest Quantity", result);
 		}
 		/// <summary>
@@ -199,10 +199,10 @@ namespace TierTypeTallier
 		/// <param name="list">List of file extensions.</param>
 		public static void LogTallyResults(List<FileTypeResult> list)
 		{
-			TextWriter eventLogFile = null;
+			TextWriter tallyResultsFile = null;
 			try
 			{				
-				eventLogFile = new StreamWriter(Properties.Resources.TallyResultsFileName);
+				tallyResultsFile = new StreamWriter(Properties.Resources.TallyResultsFileName);
 				// get all 
 				foreach(FileTypeResult entry in list)
 				{
@@ -218,7 +218,7 @@ namespace TierTypeTallier
 					{
 						actualResult = "No Extension";
 					}
-					eventLogFile.WriteLine(actualResult + " " + entry.Tally.ToString());
+					tallyResultsFile.WriteLine(actualResult + " " + entry.Tally.ToString());
 				}
 			}
 			catch (Exception exception)
@@ -227,9 +227,9 @@ namespace TierTypeTallier
 			}
 			finally
 			{
-				if(null != eventLogFile)
+				if(null != tallyResultsFile)
 				{
-					eventLogFile.Close();
+					tallyResultsFile.Close();
 				}
 			}
 		}
